@@ -9,7 +9,7 @@ using Xunit;
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts from a reset engine and keeps what is printed.
+/// Each test starts from a reset engine with the example's scenes and prefabs, and keeps what is printed.
 /// </summary>
 public abstract class GameTest {
 
@@ -17,7 +17,28 @@ public abstract class GameTest {
 
 	protected GameTest () {
 		Host.Reset ();
+		Scenes.Register ();
 		Console.SetOut (output);
+	}
+
+	protected static T Find<T> (string name) => GameObject.Find (name).GetComponent<T> ();
+
+	protected static int Count (string name) => Host.objects.Count (g => g.name == name);
+
+	protected static menu Menu () {
+		Host.Load ("menu");
+		Host.Frame ();
+		return Find<menu> ("menu");
+	}
+
+	/// <summary>
+	/// GamePlay at level n, started.
+	/// </summary>
+	protected static GameManager Level (int n) {
+		LevelSelection.LevelNo = n;
+		Host.Load ("GamePlay");
+		Host.Frame ();
+		return Find<GameManager> ("GameManager");
 	}
 
 	protected int Printed (string text) => output.ToString ().Split ('\n').Count (line => line.Contains (text));
