@@ -308,39 +308,39 @@ public class GameManager : MonoBehaviour {
 			{ 	
 				StartCoroutine("Complete");
 				
-				if (LevelSelection.LevelNo == 1 || LevelSelection.LevelNo == 2) {
+				if (LevelSelection.LevelNo == 1) {
 				PlayerPrefs.SetInt ("Level2" , 1 );
 			}
 			
-			else if (LevelSelection.LevelNo == 2 || LevelSelection.LevelNo == 3) {
+			else if (LevelSelection.LevelNo == 2) {
 				PlayerPrefs.SetInt ("Level3" , 1 );
 			}
 			
-			else if (LevelSelection.LevelNo == 3 || LevelSelection.LevelNo == 4) {
+			else if (LevelSelection.LevelNo == 3) {
 				PlayerPrefs.SetInt ("Level4" , 1 );
 			}
 			
-			else if (LevelSelection.LevelNo == 4 || LevelSelection.LevelNo == 5) {
+			else if (LevelSelection.LevelNo == 4) {
 				PlayerPrefs.SetInt ("Level5" , 1 );
 			}
 			
-			else if (LevelSelection.LevelNo == 5 || LevelSelection.LevelNo == 6) {
+			else if (LevelSelection.LevelNo == 5) {
 				PlayerPrefs.SetInt ("Level6" , 1 );
 			}
 			
-			else if (LevelSelection.LevelNo == 6 || LevelSelection.LevelNo == 7) {
+			else if (LevelSelection.LevelNo == 6) {
 				PlayerPrefs.SetInt ("Level7" , 1 );
 			}
 			
-			else if (LevelSelection.LevelNo == 7 || LevelSelection.LevelNo == 8) {
+			else if (LevelSelection.LevelNo == 7) {
 				PlayerPrefs.SetInt ("Level8" , 1 );
 			}
 			
-			else if (LevelSelection.LevelNo == 8 || LevelSelection.LevelNo == 9) {
+			else if (LevelSelection.LevelNo == 8) {
 				PlayerPrefs.SetInt ("Level9" , 1 );
 			}
 			
-			else if (LevelSelection.LevelNo == 9 || LevelSelection.LevelNo == 10) {
+			else if (LevelSelection.LevelNo == 9) {
 				PlayerPrefs.SetInt ("Level10" , 1 );
 			}
 			

@@ -44,19 +44,19 @@ public class MusicManager : MonoBehaviour {
 		if(PlayerPrefs.GetString ("MusicOn")=="True"){
 			MusicOn.gameObject.SetActive(true);
 			MusicOff.gameObject.SetActive(false);
-			// When MusicOn is "True" the source is paused, and it plays when MusicOn is "False".
-			if(GetComponent<AudioSource>().isPlaying)
+			// When MusicOn is "True" the source plays, and it is paused when MusicOn is "False".
+			if(!GetComponent<AudioSource>().isPlaying)
 			{
-				GetComponent<AudioSource>().Pause();
+				GetComponent<AudioSource>().Play();
 			}
 		   
 		}
 		else if(PlayerPrefs.GetString("MusicOn")=="False"){
 			MusicOn.gameObject.SetActive(false);
 			MusicOff.gameObject.SetActive(true);
-			if(!GetComponent<AudioSource>().isPlaying)
+			if(GetComponent<AudioSource>().isPlaying)
 			{
-				GetComponent<AudioSource>().Play();
+				GetComponent<AudioSource>().Pause();
 			}
 		}
 	}

@@ -84,7 +84,7 @@ public class carcontrol : MonoBehaviour
 		}
 		else if (Vector3.Distance(WayPoints[index].transform.position, transform.position) <= 2f)
 		{
-			Quaternion b2 = Quaternion.LookRotation(WayPoints[index + 1].transform.position, transform.position);
+			Quaternion b2 = Quaternion.LookRotation(WayPoints[index + 1].transform.position - transform.position);
 			// Lerp clamps t to 1, so this turns fully to b2 in one frame.
 			base.transform.rotation = Quaternion.Lerp(base.transform.rotation, b2, steerMax * 30f);
 		}

@@ -28,6 +28,22 @@ public class LevelTests : GameTest {
 	}
 
 	[Fact]
+	public void J9_AllKillsShowLevelCompleteWithOneInterstitialAndOpenTheNextLevel () {
+		foreach (var n in new[] { 10, 3 }) {
+			var gm = Level (n);
+			GameManager.DinoKilled = GameManager.DinoRemained;
+			Host.Run (2.9f);
+			Assert.False (gm.LevelCompletePanel.activeSelf);
+			Host.Run (0.2f);
+			Assert.True (gm.LevelCompletePanel.activeSelf);
+			Assert.Equal (1, Printed ("interstitial shown"));
+			for (int level = 2; level <= 10; level++)
+				Assert.Equal (level == n + 1 ? 1 : 0, PlayerPrefs.GetInt ("Level" + level));
+			output.GetStringBuilder ().Clear ();
+		}
+	}
+
+	[Fact]
 	public void J10_HealthOrTimerAtZeroShowsGameOver3SecondsLaterAndStopsTime () {
 		foreach (var timed in new[] { false, true }) {
 			var gm = Level (timed ? 1 : 2);

@@ -64,6 +64,23 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
+	public void J5_SoundAndMusicSwitchesFlipTheSavedFlagsAndTheMusicFollows () {
+		Menu ();
+		var music = Find<MusicManager> ("MusicManager");
+		var audio = music.GetComponent<AudioSource> ();
+		Assert.Equal (("True", "True"), (PlayerPrefs.GetString ("SoundOn"), PlayerPrefs.GetString ("MusicOn")));
+		foreach (var on in new[] { false, true }) {
+			music.SoundOnOff ();
+			music.MusicOnOff ();
+			Host.Frame ();
+			Assert.Equal (on.ToString (), PlayerPrefs.GetString ("SoundOn"));
+			Assert.Equal (on.ToString (), PlayerPrefs.GetString ("MusicOn"));
+			Assert.Equal (new[] { on, !on, on, !on }, new[] { music.SoundOn, music.SoundOff, music.MusicOn, music.MusicOff }.Select (i => i.activeSelf));
+			Assert.Equal (on, audio.isPlaying);
+		}
+	}
+
+	[Fact]
 	public void J6_GunShopPicksPanelsAndBuysAtItsPrices () {
 		Menu ().Inventry ();
 		Host.Run (0.05f);

@@ -18,6 +18,38 @@ public class ScriptTests : GameTest {
 	}
 
 	[Fact]
+	public void J24_CarSteersTurnsItsWheelsDrivesAndFacesTheNextWaypoint () {
+		Make ("P1", 0, 20);
+		Make ("P2", 20, 20);
+		var car = Make ("Car").AddComponent<carcontrol> ();
+		car.rb = car.gameObject.AddComponent<Rigidbody> ();
+		var wheels = new[] { "FR", "FL", "RR", "RL" }.Select (n => Make (n).AddComponent<WheelCollider> ()).ToArray ();
+		var meshes = new[] { "FRT", "FLT", "RRT", "RLT" }.Select (n => Make (n).transform).ToArray ();
+		(car.FR, car.FL, car.RR, car.RL, car.FRT, car.FLT, car.RRT, car.RLT) = (wheels[0], wheels[1], wheels[2], wheels[3], meshes[0], meshes[1], meshes[2], meshes[3]);
+		float[] rpm = { 60, 60, 120, 30 };
+		for (int i = 0; i < 4; i++)
+			wheels[i].rpm = rpm[i];
+		foreach (var axis in new[] { 1f, -1f }) {
+			Host.axes["Horizontal"] = axis;
+			foreach (var mesh in meshes)
+				mesh.rotation = Quaternion.identity;
+			Host.Frame ();
+			for (int i = 0; i < 4; i++) {
+				Assert.Equal (i < 2 ? 10 * axis : 0, wheels[i].steerAngle);
+				// rpm / 60 turns a second, 1/60 s a frame.
+				Assert.Equal (rpm[i] / 10, meshes[i].localEulerAngles.x, 3);
+				Assert.Equal (i < 2 ? (360 + 10 * axis) % 360 : 0, meshes[i].localEulerAngles.y, 3);
+			}
+		}
+		Assert.Equal ((500, 500), (car.RL.motorTorque, car.RR.motorTorque));
+		Assert.Equal (-5, car.rb.centerOfMass.y);
+		Assert.Equal (0, car.transform.rotation.eulerAngles.y);
+		car.transform.position = new Vector3 (0, 0, 19);
+		Host.Frame ();
+		Assert.Equal (Quaternion.LookRotation (new Vector3 (20, 0, 1)), car.transform.rotation);
+	}
+
+	[Fact]
 	public void J25_EachArrowMovesSpeedUnitsASecondAlongItsAxis () {
 		var player = Make ("Player").AddComponent<SimpleController> ();
 		foreach (var (key, x, z) in new[] { (KeyCode.UpArrow, 0, 3), (KeyCode.DownArrow, 0, -3), (KeyCode.LeftArrow, -3, 0), (KeyCode.RightArrow, 3, 0) }) {
