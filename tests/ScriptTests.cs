@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -7,14 +8,25 @@ using Xunit;
 /// </summary>
 public class ScriptTests : GameTest {
 
+	static Vector3[] Waypoints () => new[] { Make ("P1", 10, 0), Make ("P2", 10, 10), Make ("P3", 0, 10) }.Select (p => p.transform.position).ToArray ();
+
 	[Fact]
 	public void J22_VanDrivesP1P2P3AtSpeed3ThenStartsAgainAtP1 () {
-		var points = new[] { Make ("P1", 10, 0), Make ("P2", 10, 10), Make ("P3", 0, 10) }.Select (p => p.transform.position).ToArray ();
+		var points = Waypoints ();
 		var van = Make ("Van").AddComponent<VanAI> ();
 		van.agent = van.gameObject.AddComponent<NavMeshAgent> ();
 		Assert.Equal (points, Route (van.agent, () => van.index == 0 && van.agent.destination.Equals (points[2])));
 		Assert.Equal (3, van.agent.speed);
 		Assert.True (Vector3.Distance (points[0], van.transform.position) < 0.1f);
+	}
+
+	[Fact]
+	public void J23_WaypointRunnerDrivesAtSpeed6ToP1ThenP2ThenP3 () {
+		var points = Waypoints ();
+		var runner = Make ("Runner").AddComponent<test> ();
+		var agent = runner.gameObject.AddComponent<NavMeshAgent> ();
+		Assert.Equal (points, Route (agent, () => runner.index == 3));
+		Assert.Equal (6, agent.speed);
 	}
 
 	[Fact]
@@ -60,5 +72,52 @@ public class ScriptTests : GameTest {
 			Assert.Equal (x, player.transform.position.x, 3);
 			Assert.Equal (z, player.transform.position.z, 3);
 		}
+	}
+
+	[Fact]
+	public void J26_MergeJoinsChildMeshesInWorldSpaceSnappedToATenth () {
+		var rock = Make ("Rock");
+		Make ("A", 1, 0, rock).AddComponent<MeshFilter> ().sharedMesh = new Mesh { vertices = new[] { new Vector3 (0.04f, 0, 0), new Vector3 (0, 1.23f, 0) } };
+		var b = Make ("B", 0, 2, rock);
+		b.transform.rotation = Quaternion.Euler (0, 90, 0);
+		b.AddComponent<MeshFilter> ().sharedMesh = new Mesh { vertices = new[] { new Vector3 (1.01f, 0, 0) } };
+		rock.AddComponent<mergeMeshes> ();
+		Host.Frame ();
+		var joined = rock.GetComponent<MeshCollider> ().sharedMesh;
+		Assert.Same (rock.GetComponent<MeshFilter> ().mesh, joined);
+		Assert.Equal (new[] { (1f, 0f, 0f), (1f, 1.2f, 0f), (0f, 0f, 1f) }, joined.vertices.Select (v => (MathF.Round (v.x, 4), MathF.Round (v.y, 4), MathF.Round (v.z, 4))));
+	}
+
+	[Fact]
+	public void J27_RagdollGivesEveryRigidbodyBelowItsStartingVelocity () {
+		var body = Make ("Body");
+		var arm = Make ("Arm", 1, 0, body);
+		var bodies = new[] { body, arm, Make ("Hand", 2, 0, arm) }.Select (g => g.AddComponent<Rigidbody> ()).ToArray ();
+		var force = body.AddComponent<RagdollForce> ();
+		force.startingVelocity = new Vector3 (1, 2, 3);
+		Host.Frame ();
+		Assert.All (bodies, r => Assert.Equal (force.startingVelocity, r.velocity));
+	}
+
+	[Fact]
+	public void J28_PathDrawsAClosedLoopThroughItsChildrenAndDrawGizmosAGreenSphere () {
+		var path = Make ("Path").AddComponent<Path> ();
+		path.LineColor = new Color (1, 0, 0, 1);
+		var nodes = new[] { Make ("N1", 0, 0, path.gameObject), Make ("N2", 5, 0, path.gameObject), Make ("N3", 5, 5, path.gameObject) }.Select (n => n.transform.position).ToArray ();
+		var marker = Make ("Marker", 7, 7).AddComponent<DrawGizmos> ().transform.position;
+		Host.Frame ();
+		Assert.Equal (new[] { ("line", path.LineColor, nodes[2], nodes[0], 0f), ("line", path.LineColor, nodes[0], nodes[1], 0f),
+			("line", path.LineColor, nodes[1], nodes[2], 0f), ("sphere", Color.green, marker, marker, 0.5f) }, Host.drawn);
+	}
+
+	[Fact]
+	public void J29_DinoBitesOnlyWhatIsTaggedCow () {
+		var dino = Make ("Dino");
+		dino.AddComponent<dinattack> ();
+		var moves = dino.AddComponent<Animation> ();
+		Host.Collide (dino, new GameObject ("Rock") { tag = "Dino" });
+		Assert.Null (moves.playing);
+		Host.Collide (dino, new GameObject ("Cow") { tag = "Cow" });
+		Assert.Equal ("bite", moves.playing);
 	}
 }
