@@ -97,7 +97,10 @@ public static class Scenes {
 		return script;
 	}
 
-	static GameObject Place (string name, float x = 0, float z = 0, GameObject parent = null) {
+	/// <summary>
+	/// A new object at (x, 0, z), under parent where one is given.
+	/// </summary>
+	public static GameObject Place (string name, float x = 0, float z = 0, GameObject parent = null) {
 		var go = new GameObject (name);
 		go.transform.position = new Vector3 (x, 0, z);
 		go.transform.parent = parent?.transform;

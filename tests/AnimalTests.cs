@@ -112,9 +112,9 @@ public class AnimalTests : GameTest {
 
 	[Fact]
 	public void J17_DinoWandersAmongItsTargetsBitesThePlayerNearAndScoresOnceWhenDead () {
-		var targets = new HashSet<Vector3> (Enumerable.Range (1, 10).Select (i => Make ("Target" + i, 100 + 10 * i).transform.position));
-		var dino = Make ("Dino", 0, 50).AddComponent<DinoAI1> ();
-		dino.player = Make ("Player");
+		var targets = new HashSet<Vector3> (Enumerable.Range (1, 10).Select (i => Scenes.Place ("Target" + i, 100 + 10 * i).transform.position));
+		var dino = Scenes.Place ("Dino", 0, 50).AddComponent<DinoAI1> ();
+		dino.player = Scenes.Place ("Player");
 		dino.agent = dino.gameObject.AddComponent<NavMeshAgent> ();
 		dino.agent.speed = 3.5f;
 		var moves = dino.gameObject.AddComponent<Animation> ();

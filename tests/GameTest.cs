@@ -43,13 +43,6 @@ public abstract class GameTest {
 
 	protected int Printed (string text) => output.ToString ().Split ('\n').Count (line => line.Contains (text));
 
-	protected static GameObject Make (string name, float x = 0, float z = 0, GameObject parent = null) {
-		var go = new GameObject (name);
-		go.transform.position = new Vector3 (x, 0, z);
-		go.transform.parent = parent?.transform;
-		return go;
-	}
-
 	/// <summary>
 	/// The destinations an agent is sent to, in order, until arrived holds.
 	/// </summary>

@@ -8,12 +8,12 @@ using Xunit;
 /// </summary>
 public class ScriptTests : GameTest {
 
-	static Vector3[] Waypoints () => new[] { Make ("P1", 10, 0), Make ("P2", 10, 10), Make ("P3", 0, 10) }.Select (p => p.transform.position).ToArray ();
+	static Vector3[] Waypoints () => new[] { Scenes.Place ("P1", 10, 0), Scenes.Place ("P2", 10, 10), Scenes.Place ("P3", 0, 10) }.Select (p => p.transform.position).ToArray ();
 
 	[Fact]
 	public void J22_VanDrivesP1P2P3AtSpeed3ThenStartsAgainAtP1 () {
 		var points = Waypoints ();
-		var van = Make ("Van").AddComponent<VanAI> ();
+		var van = Scenes.Place ("Van").AddComponent<VanAI> ();
 		van.agent = van.gameObject.AddComponent<NavMeshAgent> ();
 		Assert.Equal (points, Route (van.agent, () => van.index == 0 && van.agent.destination.Equals (points[2])));
 		Assert.Equal (3, van.agent.speed);
@@ -23,7 +23,7 @@ public class ScriptTests : GameTest {
 	[Fact]
 	public void J23_WaypointRunnerDrivesAtSpeed6ToP1ThenP2ThenP3 () {
 		var points = Waypoints ();
-		var runner = Make ("Runner").AddComponent<test> ();
+		var runner = Scenes.Place ("Runner").AddComponent<test> ();
 		var agent = runner.gameObject.AddComponent<NavMeshAgent> ();
 		Assert.Equal (points, Route (agent, () => runner.index == 3));
 		Assert.Equal (6, agent.speed);
@@ -31,12 +31,12 @@ public class ScriptTests : GameTest {
 
 	[Fact]
 	public void J24_CarSteersTurnsItsWheelsDrivesAndFacesTheNextWaypoint () {
-		Make ("P1", 0, 20);
-		Make ("P2", 20, 20);
-		var car = Make ("Car").AddComponent<carcontrol> ();
+		Scenes.Place ("P1", 0, 20);
+		Scenes.Place ("P2", 20, 20);
+		var car = Scenes.Place ("Car").AddComponent<carcontrol> ();
 		car.rb = car.gameObject.AddComponent<Rigidbody> ();
-		var wheels = new[] { "FR", "FL", "RR", "RL" }.Select (n => Make (n).AddComponent<WheelCollider> ()).ToArray ();
-		var meshes = new[] { "FRT", "FLT", "RRT", "RLT" }.Select (n => Make (n).transform).ToArray ();
+		var wheels = new[] { "FR", "FL", "RR", "RL" }.Select (n => Scenes.Place (n).AddComponent<WheelCollider> ()).ToArray ();
+		var meshes = new[] { "FRT", "FLT", "RRT", "RLT" }.Select (n => Scenes.Place (n).transform).ToArray ();
 		(car.FR, car.FL, car.RR, car.RL, car.FRT, car.FLT, car.RRT, car.RLT) = (wheels[0], wheels[1], wheels[2], wheels[3], meshes[0], meshes[1], meshes[2], meshes[3]);
 		float[] rpm = { 60, 60, 120, 30 };
 		for (int i = 0; i < 4; i++)
@@ -63,7 +63,7 @@ public class ScriptTests : GameTest {
 
 	[Fact]
 	public void J25_EachArrowMovesSpeedUnitsASecondAlongItsAxis () {
-		var player = Make ("Player").AddComponent<SimpleController> ();
+		var player = Scenes.Place ("Player").AddComponent<SimpleController> ();
 		foreach (var (key, x, z) in new[] { (KeyCode.UpArrow, 0, 3), (KeyCode.DownArrow, 0, -3), (KeyCode.LeftArrow, -3, 0), (KeyCode.RightArrow, 3, 0) }) {
 			player.transform.position = Vector3.zero;
 			Host.keys.Add (key);
@@ -76,9 +76,9 @@ public class ScriptTests : GameTest {
 
 	[Fact]
 	public void J26_MergeJoinsChildMeshesInWorldSpaceSnappedToATenth () {
-		var rock = Make ("Rock");
-		Make ("A", 1, 0, rock).AddComponent<MeshFilter> ().sharedMesh = new Mesh { vertices = new[] { new Vector3 (0.04f, 0, 0), new Vector3 (0, 1.23f, 0) } };
-		var b = Make ("B", 0, 2, rock);
+		var rock = Scenes.Place ("Rock");
+		Scenes.Place ("A", 1, 0, rock).AddComponent<MeshFilter> ().sharedMesh = new Mesh { vertices = new[] { new Vector3 (0.04f, 0, 0), new Vector3 (0, 1.23f, 0) } };
+		var b = Scenes.Place ("B", 0, 2, rock);
 		b.transform.rotation = Quaternion.Euler (0, 90, 0);
 		b.AddComponent<MeshFilter> ().sharedMesh = new Mesh { vertices = new[] { new Vector3 (1.01f, 0, 0) } };
 		rock.AddComponent<mergeMeshes> ();
@@ -90,9 +90,9 @@ public class ScriptTests : GameTest {
 
 	[Fact]
 	public void J27_RagdollGivesEveryRigidbodyBelowItsStartingVelocity () {
-		var body = Make ("Body");
-		var arm = Make ("Arm", 1, 0, body);
-		var bodies = new[] { body, arm, Make ("Hand", 2, 0, arm) }.Select (g => g.AddComponent<Rigidbody> ()).ToArray ();
+		var body = Scenes.Place ("Body");
+		var arm = Scenes.Place ("Arm", 1, 0, body);
+		var bodies = new[] { body, arm, Scenes.Place ("Hand", 2, 0, arm) }.Select (g => g.AddComponent<Rigidbody> ()).ToArray ();
 		var force = body.AddComponent<RagdollForce> ();
 		force.startingVelocity = new Vector3 (1, 2, 3);
 		Host.Frame ();
@@ -101,10 +101,10 @@ public class ScriptTests : GameTest {
 
 	[Fact]
 	public void J28_PathDrawsAClosedLoopThroughItsChildrenAndDrawGizmosAGreenSphere () {
-		var path = Make ("Path").AddComponent<Path> ();
+		var path = Scenes.Place ("Path").AddComponent<Path> ();
 		path.LineColor = new Color (1, 0, 0, 1);
-		var nodes = new[] { Make ("N1", 0, 0, path.gameObject), Make ("N2", 5, 0, path.gameObject), Make ("N3", 5, 5, path.gameObject) }.Select (n => n.transform.position).ToArray ();
-		var marker = Make ("Marker", 7, 7).AddComponent<DrawGizmos> ().transform.position;
+		var nodes = new[] { Scenes.Place ("N1", 0, 0, path.gameObject), Scenes.Place ("N2", 5, 0, path.gameObject), Scenes.Place ("N3", 5, 5, path.gameObject) }.Select (n => n.transform.position).ToArray ();
+		var marker = Scenes.Place ("Marker", 7, 7).AddComponent<DrawGizmos> ().transform.position;
 		Host.Frame ();
 		Assert.Equal (new[] { ("line", path.LineColor, nodes[2], nodes[0], 0f), ("line", path.LineColor, nodes[0], nodes[1], 0f),
 			("line", path.LineColor, nodes[1], nodes[2], 0f), ("sphere", Color.green, marker, marker, 0.5f) }, Host.drawn);
@@ -112,7 +112,7 @@ public class ScriptTests : GameTest {
 
 	[Fact]
 	public void J29_DinoBitesOnlyWhatIsTaggedCow () {
-		var dino = Make ("Dino");
+		var dino = Scenes.Place ("Dino");
 		dino.AddComponent<dinattack> ();
 		var moves = dino.AddComponent<Animation> ();
 		Host.Collide (dino, new GameObject ("Rock") { tag = "Dino" });
