@@ -430,6 +430,9 @@ public class GameManager : MonoBehaviour {
 	
 	public void Home(){
 		
+		// Game time runs again in the menu; Panel keeps Update from stopping it before the load.
+		Time.timeScale = 1 ;
+		Panel = "GamePanel";
 		Application.LoadLevel ("menu");
 	}
 	

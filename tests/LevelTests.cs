@@ -81,9 +81,11 @@ public class LevelTests : GameTest {
 		Host.Run (0.05f);
 		Assert.Equal (2, LevelSelection.LevelNo);
 		Assert.Equal (5, Count ("Bear(Clone)"));
-		Find<GameManager> ("GameManager").Home ();
+		Program.Command ("click GamePanel Pause");
 		Host.Frame ();
-		Assert.Equal (1, Application.loadedLevel);
+		Program.Command ("click PausePanel Home");
+		Host.Frame ();
+		Assert.Equal ((1, 1f), (Application.loadedLevel, Time.timeScale));
 		gm.Yes ();
 		Assert.True (Host.quit);
 	}
