@@ -70,11 +70,21 @@ public static class Program {
 			.SelectMany (g => g.GetComponentsInChildren<Component> ().Where (c => c.gameObject == g))
 			.Select (c => (c, f: c.GetType ().GetField (field))).Where (t => t.f != null).ToList ();
 		foreach (var (c, f) in targets)
-			f.SetValue (c, Convert.ChangeType (value, f.FieldType, CultureInfo.InvariantCulture));
+			try {
+				f.SetValue (c, Convert.ChangeType (value, f.FieldType, CultureInfo.InvariantCulture));
+			}
+			catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException) {
+				Console.WriteLine ("a " + f.FieldType.Name + " field " + field + " can't be set to " + value);
+				return;
+			}
 		if (targets.Count == 0)
 			Console.WriteLine ("no active object " + name + " with a field " + field);
 	}
 
+	/// <summary>
+	/// The active objects, each label's text, the health bar's value, and the positions of the Player and of each
+	/// active object with a NavMeshAgent.
+	/// </summary>
 	static void Show () {
 		var live = Host.objects.Where (g => g.activeInHierarchy).ToList ();
 		Console.WriteLine ("active: " + string.Join (", ", live.Select (g => g.name)));
@@ -83,5 +93,9 @@ public static class Program {
 		var health = GameObject.Find ("healthbar");
 		if (health != null)
 			Console.WriteLine ("health: " + health.GetComponent<UIProgressBar> ().value.ToString (CultureInfo.InvariantCulture));
+		foreach (var g in live.Where (g => g.name == "Player" || g.GetComponent<NavMeshAgent> () != null)) {
+			var p = g.transform.position;
+			Console.WriteLine (g.name + " at " + string.Format (CultureInfo.InvariantCulture, "({0:0.0}, {1:0.0}, {2:0.0})", p.x, p.y, p.z));
+		}
 	}
 }

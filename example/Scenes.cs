@@ -30,7 +30,10 @@ public static class Scenes {
 
 	static void Menu () {
 		var m = Add<menu> (Place ("menu"));
-		Add<LevelSelection> (Place ("LevelSelection", 0, 0, m.Levelselectionpanel));
+		var levels = Add<LevelSelection> (Place ("LevelSelection", 0, 0, m.Levelselectionpanel));
+		// A lock is no button: it sits on the panel, so a click on it finds no LevelSelection method.
+		foreach (var field in typeof (LevelSelection).GetFields ().Where (f => f.Name.StartsWith ("Lock")))
+			((GameObject)field.GetValue (levels)).transform.parent = m.Levelselectionpanel.transform;
 		Add<Inventory> (Place ("Inventory", 0, 0, m.Inventorypanel));
 		Add<MusicManager> (Place ("MusicManager")).gameObject.AddComponent<AudioSource> ();
 		Add<ScoreCounter> (Place ("ScoreCounter"));
@@ -48,6 +51,8 @@ public static class Scenes {
 		Ring ("P", 4, 40);
 		Ring ("SpawanPoint", 14, 90);
 		Ring ("DinoT", 5, 60);
+		var van = Add<VanAI> (Place ("Van", 0, 40));
+		van.agent = van.gameObject.AddComponent<NavMeshAgent> ();
 		var girl = Place ("Girl", 34, 0, gm.BearLevel);
 		girl.AddComponent<GirlAI> ();
 		girl.AddComponent<NavMeshAgent> ();

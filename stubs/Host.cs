@@ -81,7 +81,7 @@ public static class Host {
 	}
 
 	/// <summary>
-	/// Loads a registered scene at once, in place of the running one.
+	/// Loads a registered scene at once, in place of the running one (the analytics object stays).
 	/// </summary>
 	public static void Load (string name) {
 		Application.LoadLevel (name);
@@ -211,7 +211,8 @@ public static class Host {
 			return;
 		pending = null;
 		if (!additive) {
-			foreach (var g in objects.ToList ())
+			// The analytics plug-in's object lives on through scene loads.
+			foreach (var g in objects.Where (g => !g.GetComponent<GoogleAnalytics> ()).ToList ())
 				Object.DestroyNow (g);
 			loadedLevel = scenes.FindIndex (s => s.name == name);
 		}

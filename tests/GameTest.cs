@@ -48,7 +48,7 @@ public abstract class GameTest {
 	/// </summary>
 	protected static List<Vector3> Route (NavMeshAgent agent, Func<bool> arrived) {
 		var route = new List<Vector3> ();
-		for (int f = 0; f < 1200 && !arrived (); f++) {
+		for (int f = 0; f < 6000 && !arrived (); f++) {
 			Host.Frame ();
 			if (!route.Contains (agent.destination))
 				route.Add (agent.destination);

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -102,5 +103,15 @@ public class LevelTests : GameTest {
 		ScoreCounter.score += 10;
 		Host.Frame ();
 		Assert.Equal (105, PlayerPrefs.GetInt ("scorePref"));
+	}
+
+	[Fact]
+	public void J22_TheVanDrivesP1P2P3AtSpeed3ThenStartsAgainAtP1 () {
+		Level (1);
+		var van = Find<VanAI> ("Van");
+		var points = new[] { "P1", "P2", "P3" }.Select (p => GameObject.Find (p).transform.position).ToArray ();
+		Assert.Equal (points, Route (van.agent, () => van.index == 0 && van.agent.destination.Equals (points[2])));
+		Assert.Equal (3, van.agent.speed);
+		Assert.True (Vector3.Distance (points[0], van.transform.position) < 0.1f);
 	}
 }

@@ -122,6 +122,8 @@ public class MenuTests : GameTest {
 		Program.Command ("click Menupanel Play");
 		Host.Run (0.05f);
 		Assert.Equal (new[] { true, false, false, true }, new[] { "Level2", "Lock2", "Level3", "Lock3" }.Select (n => GameObject.Find (n) != null));
+		Program.Command ("click Lock3 LevelNo3");
+		Assert.Equal ("Levelselectionpanel", menu.panel);
 		Program.Command ("click Level2 LevelNo2");
 		Assert.Equal ("Loading", menu.panel);
 		Assert.Equal (1, Printed ("screen Level Two"));

@@ -11,16 +11,6 @@ public class ScriptTests : GameTest {
 	static Vector3[] Waypoints () => new[] { Scenes.Place ("P1", 10, 0), Scenes.Place ("P2", 10, 10), Scenes.Place ("P3", 0, 10) }.Select (p => p.transform.position).ToArray ();
 
 	[Fact]
-	public void J22_VanDrivesP1P2P3AtSpeed3ThenStartsAgainAtP1 () {
-		var points = Waypoints ();
-		var van = Scenes.Place ("Van").AddComponent<VanAI> ();
-		van.agent = van.gameObject.AddComponent<NavMeshAgent> ();
-		Assert.Equal (points, Route (van.agent, () => van.index == 0 && van.agent.destination.Equals (points[2])));
-		Assert.Equal (3, van.agent.speed);
-		Assert.True (Vector3.Distance (points[0], van.transform.position) < 0.1f);
-	}
-
-	[Fact]
 	public void J23_WaypointRunnerDrivesAtSpeed6ToP1ThenP2ThenP3 () {
 		var points = Waypoints ();
 		var runner = Scenes.Place ("Runner").AddComponent<test> ();
