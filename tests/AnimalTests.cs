@@ -10,8 +10,6 @@ public class AnimalTests : GameTest {
 
 	static UIProgressBar Health => Find<UIProgressBar> ("healthbar");
 
-	static Vector3 At (string name) => GameObject.Find (name).transform.position;
-
 	/// <summary>
 	/// Level n with one of its animals left, after a frame far away from everything.
 	/// </summary>

@@ -23,6 +23,8 @@ public abstract class GameTest {
 
 	protected static T Find<T> (string name) => GameObject.Find (name).GetComponent<T> ();
 
+	protected static Vector3 At (string name) => GameObject.Find (name).transform.position;
+
 	protected static int Count (string name) => Host.objects.Count (g => g.name == name);
 
 	protected static menu Menu () {

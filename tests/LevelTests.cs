@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -109,7 +108,7 @@ public class LevelTests : GameTest {
 	public void J22_TheVanDrivesP1P2P3AtSpeed3ThenStartsAgainAtP1 () {
 		Level (1);
 		var van = Find<VanAI> ("Van");
-		var points = new[] { "P1", "P2", "P3" }.Select (p => GameObject.Find (p).transform.position).ToArray ();
+		var points = new[] { At ("P1"), At ("P2"), At ("P3") };
 		Assert.Equal (points, Route (van.agent, () => van.index == 0 && van.agent.destination.Equals (points[2])));
 		Assert.Equal (3, van.agent.speed);
 		Assert.True (Vector3.Distance (points[0], van.transform.position) < 0.1f);
