@@ -66,7 +66,7 @@ public class BearAI : MonoBehaviour {
 				
 				// Health drains per frame, so the rate follows frame rate. At 60 fps this takes
 				// 0.03 per second.
-				if (GameObject.Find("GameManager").GetComponent<GameManager>().Panel != "GameOverPanel")
+				if (GameObject.Find("GameManager").GetComponent<GameManager>().Panel != "GameOverPanel" && GameObject.Find("GameManager").GetComponent<GameManager>().Panel != "PausePanel" && GameObject.Find("GameManager").GetComponent<GameManager>().Panel != "EscapePanel")
 					GameObject.Find("healthbar").GetComponent<UIProgressBar>().value -= 5E-4f;
 			}
 		}
@@ -89,7 +89,7 @@ public class BearAI : MonoBehaviour {
 				transform.LookAt (Player.transform.position);
 				
 				// Twice the roaming attack's drain per frame.
-				if (GameObject.Find("GameManager").GetComponent<GameManager>().Panel != "GameOverPanel")
+				if (GameObject.Find("GameManager").GetComponent<GameManager>().Panel != "GameOverPanel" && GameObject.Find("GameManager").GetComponent<GameManager>().Panel != "PausePanel" && GameObject.Find("GameManager").GetComponent<GameManager>().Panel != "EscapePanel")
 					GameObject.Find("healthbar").GetComponent<UIProgressBar>().value -= 0.001f;
 			}
 			

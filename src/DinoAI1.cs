@@ -27,12 +27,15 @@ public class DinoAI1 : MonoBehaviour {
 
 	
 	public bool  isDead ;
+	
+	float  walkSpeed ;
 
 
 	// Use this for initialization
 	void Start () 
 	{ 
 		togle = 1;
+		walkSpeed = agent.speed;
 		// The scene needs Target1 to Target10. A missing one is a null slot and fails once it is
 		// picked.
 		Targets = new GameObject [10];
@@ -60,6 +63,7 @@ public class DinoAI1 : MonoBehaviour {
 			else {
 				timethink--;
 				GetComponent<Animation> ().CrossFade("walk");
+				agent.speed = walkSpeed;
 				agent.SetDestination (targetPosition.transform.position);
 			}
 			

@@ -51,6 +51,8 @@ public class GameManager : MonoBehaviour {
 	
 	public bool  togleAds;
 	
+	bool  levelEnded ;
+	
 	public GameObject  LionLevel ;
 	
 	public GameObject  BearLevel;
@@ -302,10 +304,11 @@ public class GameManager : MonoBehaviour {
 				totalTime ++;
 			}
 			
-			// Holds on every frame once the kills are met, so a new Complete coroutine starts each
-			// frame. togleAds keeps the interstitial to one.
-			if ((DinoRemained <= 0) && (healthbar.value > 0) && (totalTime != 0)) 
+			// Holds on every frame once the kills are met; levelEnded starts Complete, or Over below,
+			// only once. togleAds keeps the interstitial to one.
+			if ((DinoRemained <= 0) && (healthbar.value > 0) && (totalTime != 0) && !levelEnded) 
 			{ 	
+				levelEnded = true ;
 				StartCoroutine("Complete");
 				
 				if (LevelSelection.LevelNo == 1) {
@@ -346,8 +349,9 @@ public class GameManager : MonoBehaviour {
 			
 			}
 			
-			if ((healthbar.value <= 0 ) || (totalTime <= 0 )) 
+			if (((healthbar.value <= 0 ) || (totalTime <= 0 )) && !levelEnded) 
 			{
+				levelEnded = true ;
 				StartCoroutine ("Over");			
 			}
 			

@@ -31,13 +31,15 @@ public class GirlAI : MonoBehaviour {
 	public Animator anim;
 	void Update(){
 		
-		if(IsDead==false){
+		if(IsDead==false && GameObject.Find("healthbar").GetComponent<UIProgressBar>().value != 0){
 		// At exactly 30 units none of the three branches matches, so nothing changes for that
 		// frame.
 		if(Vector3.Distance(Bear.transform.position,transform.position)>30){
 		if(Vector3.Distance(WayPoints[index].transform.position,transform.position)>4){
 			agent.speed=1;
 			anim.SetFloat("speed",1);
+			anim.SetBool("run",false);
+			anim.SetBool("shoting",false);
 			agent.SetDestination(WayPoints[index].transform.position);
 		}
 		else if(Vector3.Distance(WayPoints[index].transform.position,transform.position)<=4)
@@ -60,6 +62,7 @@ public class GirlAI : MonoBehaviour {
 			if(Vector3.Distance(transform.position,WayPoints[index].transform.position)>4){
 				agent.speed=1;
 				anim.SetBool("run",true);
+				anim.SetBool("shoting",false);
 
 				agent.SetDestination(WayPoints[index].transform.position);
 			}
@@ -80,7 +83,8 @@ public class GirlAI : MonoBehaviour {
 			agent.speed=0;
 			// Drains 0.001 per frame, so the loss rate depends on frame rate, about 0.06 per
 			// second at 60 fps.
-			if(GameObject.Find("GameManager").GetComponent<GameManager>().Panel!="GameOverPanel")
+			if(GameObject.Find("GameManager").GetComponent<GameManager>().Panel!="GameOverPanel" && GameObject.Find ("GameManager").GetComponent<GameManager>().Panel!="PausePanel"
+			   && GameObject.Find ("GameManager").GetComponent<GameManager>().Panel!="EscapePanel")
 			{
 			GameObject.Find("healthbar").GetComponent<UIProgressBar>().value -=0.001f;
 			}

@@ -83,8 +83,9 @@ public class LionAI : MonoBehaviour {
 				agent.SetDestination(Player.transform.position);
 				agent.speed=0;
 				GetComponent<Animation>().CrossFade("clawsAttackCombo", 1f);
-				// Only the game-over panel stops this drain; pause does not.
-				if(GameObject.Find("GameManager").GetComponent<GameManager>().Panel!="GameOverPanel")
+				// As in the attack above, the game-over, pause and escape panels stop this drain.
+				if(GameObject.Find("GameManager").GetComponent<GameManager>().Panel!="GameOverPanel" && GameObject.Find ("GameManager").GetComponent<GameManager>().Panel!="PausePanel"
+				   && GameObject.Find ("GameManager").GetComponent<GameManager>().Panel!="EscapePanel")
 				{
 				GameObject.Find("healthbar").GetComponent<UIProgressBar>().value -=0.001f;
 				}

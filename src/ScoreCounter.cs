@@ -31,7 +31,7 @@ public class ScoreCounter : MonoBehaviour {
 		dinoRemained.text = " Targets : " + GameManager.DinoRemained.ToString ();
 		scorecoins.text = "   "+score.ToString()+"\n   "+dollar.ToString();
 		// Seconds are not zero-padded, so 65 seconds shows 1:5.
-		Timer.text = minutes + ":"+ Mathf.RoundToInt( seconds);
+		Timer.text = minutes + ":"+ Mathf.Floor( seconds);
 	
 	}
 }

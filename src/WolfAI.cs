@@ -90,7 +90,7 @@ public class WolfAI : MonoBehaviour
 				agent.SetDestination(Player.transform.position);
 				agent.speed = 0f;
 				GetComponent<Animation>().CrossFade("standBite", 1f);
-				if (GameObject.Find("GameManager").GetComponent<GameManager>().Panel != "GameOverPanel")
+				if (GameObject.Find("GameManager").GetComponent<GameManager>().Panel != "GameOverPanel" && GameObject.Find("GameManager").GetComponent<GameManager>().Panel != "PausePanel" && GameObject.Find("GameManager").GetComponent<GameManager>().Panel != "EscapePanel")
 				{
 					GameObject.Find("healthbar").GetComponent<UIProgressBar>().value -= 0.001f;
 				}

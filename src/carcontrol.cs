@@ -75,7 +75,8 @@ public class carcontrol : MonoBehaviour
 		FRT.localEulerAngles = new Vector3(FRT.localEulerAngles.x, FR.steerAngle - FRT.localEulerAngles.z, FRT.localEulerAngles.z);
 		if (Vector3.Distance(WayPoints[index].transform.position, transform.position) > 2f)
 		{
-			// Reads index + 1, so index must stay at 3 or below for the five-entry array.
+			// Reads index + 1, so index must stay at 3 or below for the five-entry array; from P4 on it
+			// faces P5.
 			Quaternion b = Quaternion.LookRotation(WayPoints[index + 1].transform.position - transform.position);
 			// t is 0 here, so Lerp keeps the current rotation and only motor torque moves the car.
 			base.transform.rotation = Quaternion.Lerp(base.transform.rotation, b, steerMax * 0f);
@@ -87,6 +88,7 @@ public class carcontrol : MonoBehaviour
 			Quaternion b2 = Quaternion.LookRotation(WayPoints[index + 1].transform.position - transform.position);
 			// Lerp clamps t to 1, so this turns fully to b2 in one frame.
 			base.transform.rotation = Quaternion.Lerp(base.transform.rotation, b2, steerMax * 30f);
+			index = Mathf.Min(index + 1, WayPoints.Length - 2);
 		}
 	}
 }

@@ -29,7 +29,7 @@ public class test : MonoBehaviour
 
 	private void Update()
 	{
-		// Arriving within 2 units advances index by one.
+		// Arriving within 2 units advances index by one; at P3 it stays, so the agent stops there.
 		if (Vector3.Distance(base.transform.position, WayPoints[index].transform.position) > 2f)
 		{
 			agent.speed = 6f;
@@ -38,6 +38,10 @@ public class test : MonoBehaviour
 		else if (Vector3.Distance(base.transform.position, WayPoints[index].transform.position) <= 2f)
 		{
 			index++;
+			if (index >= WayPoints.Length)
+			{
+				index = WayPoints.Length - 1;
+			}
 		}
 	}
 }

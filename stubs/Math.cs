@@ -116,6 +116,8 @@ public static class Mathf {
 	public static float Floor (float f) => MathF.Floor (f);
 
 	public static int RoundToInt (float f) => (int)MathF.Round (f);
+
+	public static int Min (int a, int b) => Math.Min (a, b);
 }
 
 public static class Random {

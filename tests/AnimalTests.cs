@@ -34,11 +34,23 @@ public class AnimalTests : GameTest {
 	}
 
 	/// <summary>
-	/// Walks to one of its goal points from afar and runs nearer; at biteAt it stops, faces faces and drains health,
-	/// not while paused where pauseStops; hit once it chases the player and drains near; hit twice it dies once, gone
+	/// The same step while the game is paused: it takes nothing.
+	/// </summary>
+	static void Paused (Component animal, Vector3 from, float away) {
+		var gm = Find<GameManager> ("GameManager");
+		gm.Pause ();
+		Host.Frame ();
+		Step (animal, from, away, 0);
+		gm.Resume ();
+		Host.Frame ();
+	}
+
+	/// <summary>
+	/// Walks to one of its goal points from afar and runs nearer; at biteAt it stops, faces faces and drains health;
+	/// hit once it chases the player and drains near; neither bite drains while paused; hit twice it dies once, gone
 	/// 10 s later.
 	/// </summary>
-	void Predator (Component animal, string goals, int count, float runAt, float biteAt, float drain, string faces, bool pauseStops) {
+	void Predator (Component animal, string goals, int count, float runAt, float biteAt, float drain, string faces) {
 		var agent = animal.GetComponent<NavMeshAgent> ();
 		var moves = animal.GetComponent<Animation> ();
 		var goal = agent.destination;
@@ -50,18 +62,12 @@ public class AnimalTests : GameTest {
 		Assert.Equal (0, agent.speed);
 		Host.Run (3);
 		Assert.Equal (Quaternion.LookRotation (At (faces) - animal.transform.position).eulerAngles.y, animal.transform.rotation.eulerAngles.y, 1.0);
-		var gm = Find<GameManager> ("GameManager");
-		if (pauseStops) {
-			gm.Pause ();
-			Host.Frame ();
-			Step (animal, goal, biteAt, 0);
-			gm.Resume ();
-			Host.Frame ();
-		}
+		Paused (animal, goal, biteAt);
 		Program.Command ("set " + animal.name + " bulletNo 1");
 		Step (animal, Vector3.zero, 20, 0);
 		Assert.Equal ((3f, At ("Player")), (agent.speed, agent.destination));
 		Step (animal, Vector3.zero, 5, 0.001f);
+		Paused (animal, Vector3.zero, 5);
 		int score = ScoreCounter.score, kills = GameManager.DinoKilled;
 		Program.Command ("set " + animal.name + " bulletNo 2");
 		Host.Run (9.9f);
@@ -75,7 +81,7 @@ public class AnimalTests : GameTest {
 	public void J13_Bear () {
 		var bear = Animal<BearAI> (2);
 		GameObject.Find ("Girl").SetActive (false);
-		Predator (bear, "P", 4, 20, 3, 5E-4f, "center", false);
+		Predator (bear, "P", 4, 20, 3, 5E-4f, "center");
 	}
 
 	[Fact]
@@ -100,12 +106,12 @@ public class AnimalTests : GameTest {
 
 	[Fact]
 	public void J15_Wolf () {
-		Predator (Animal<WolfAI> (3), "DinoT", 5, 17, 3, 0.001f, "CentreTarget", true);
+		Predator (Animal<WolfAI> (3), "DinoT", 5, 17, 3, 0.001f, "CentreTarget");
 	}
 
 	[Fact]
 	public void J16_Lion () {
-		Predator (Animal<LionAI> (4), "DinoT", 4, 10, 1, 0.001f, "CentreTarget", true);
+		Predator (Animal<LionAI> (4), "DinoT", 4, 10, 1, 0.001f, "CentreTarget");
 	}
 
 	[Fact]
@@ -127,6 +133,9 @@ public class AnimalTests : GameTest {
 		dino.player.transform.position = dino.transform.position + new Vector3 (5, 0, 0);
 		Host.Frame ();
 		Assert.Equal (("bite", 0f, dino.player.transform.position), (moves.playing, dino.agent.speed, dino.agent.destination));
+		dino.player.transform.position = new Vector3 (-1000, 0, 0);
+		Host.Run (0.1f);
+		Assert.Equal (3.5f, dino.agent.speed);
 		int score = ScoreCounter.score;
 		dino.isDead = true;
 		Host.Run (1.9f);
@@ -153,10 +162,23 @@ public class AnimalTests : GameTest {
 		bear.transform.position = new Vector3 (0, 0, -65);
 		Step (girl, girl.transform.position, 0, 0.001f);
 		Assert.Equal (true, girl.anim.parameters["shoting"]);
+		Paused (girl, girl.transform.position, 0);
+		// Walking from afar or running from the bear, she neither shoots nor, walking, runs.
+		foreach (var (away, running) in new[] { (1000, false), (20, true) }) {
+			bear.transform.position = girl.transform.position + new Vector3 (0, 0, 5);
+			Host.Frame ();
+			bear.transform.position = girl.transform.position + new Vector3 (0, 0, away);
+			Host.Frame ();
+			Assert.Equal ((false, running), ((bool)girl.anim.parameters["shoting"], (bool)girl.anim.parameters["run"]));
+		}
 		girl.IsDead = true;
 		Host.Run (3.1f);
 		Assert.True (Find<GameManager> ("GameManager").Animalkill.activeSelf);
 		Assert.True (Find<GameManager> ("GameManager").GameOverPanel.activeSelf);
+		Level (2);
+		Health.value = 0;
+		Host.Frame ();
+		Assert.Equal (true, Find<GirlAI> ("Girl").anim.parameters["dead"]);
 	}
 
 	[Fact]

@@ -28,7 +28,8 @@ public class LevelTests : GameTest {
 	}
 
 	[Fact]
-	public void J9_AllKillsShowLevelCompleteWithOneInterstitialAndOpenTheNextLevel () {
+	public void J9_AllKillsShowLevelCompleteOnceWithOneInterstitialAndOpenTheNextLevel () {
+		Scenes.Place ("GoogleAnalytics").AddComponent<GoogleAnalytics> ();
 		foreach (var n in new[] { 10, 3 }) {
 			var gm = Level (n);
 			GameManager.DinoKilled = GameManager.DinoRemained;
@@ -36,7 +37,7 @@ public class LevelTests : GameTest {
 			Assert.False (gm.LevelCompletePanel.activeSelf);
 			Host.Run (0.2f);
 			Assert.True (gm.LevelCompletePanel.activeSelf);
-			Assert.Equal (1, Printed ("interstitial shown"));
+			Assert.Equal ((1, 1), (Printed ("interstitial shown"), Printed ("Level Completed")));
 			for (int level = 2; level <= 10; level++)
 				Assert.Equal (level == n + 1 ? 1 : 0, PlayerPrefs.GetInt ("Level" + level));
 			output.GetStringBuilder ().Clear ();
@@ -44,7 +45,8 @@ public class LevelTests : GameTest {
 	}
 
 	[Fact]
-	public void J10_HealthOrTimerAtZeroShowsGameOver3SecondsLaterAndStopsTime () {
+	public void J10_HealthOrTimerAtZeroShowsGameOverOnce3SecondsLaterAndStopsTime () {
+		Scenes.Place ("GoogleAnalytics").AddComponent<GoogleAnalytics> ();
 		foreach (var timed in new[] { false, true }) {
 			var gm = Level (timed ? 1 : 2);
 			if (timed)
@@ -55,7 +57,8 @@ public class LevelTests : GameTest {
 			Assert.False (gm.GameOverPanel.activeSelf);
 			Host.Run (0.2f);
 			Assert.True (gm.GameOverPanel.activeSelf);
-			Assert.Equal (0, Time.timeScale);
+			Assert.Equal ((0, 1), (Time.timeScale, Printed ("GameOver")));
+			output.GetStringBuilder ().Clear ();
 		}
 	}
 

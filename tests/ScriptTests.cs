@@ -11,18 +11,21 @@ public class ScriptTests : GameTest {
 	static Vector3[] Waypoints () => new[] { Scenes.Place ("P1", 10, 0), Scenes.Place ("P2", 10, 10), Scenes.Place ("P3", 0, 10) }.Select (p => p.transform.position).ToArray ();
 
 	[Fact]
-	public void J23_WaypointRunnerDrivesAtSpeed6ToP1ThenP2ThenP3 () {
+	public void J23_WaypointRunnerDrivesAtSpeed6ToP1ThenP2ThenP3AndStaysThere () {
 		var points = Waypoints ();
 		var runner = Scenes.Place ("Runner").AddComponent<test> ();
 		var agent = runner.gameObject.AddComponent<NavMeshAgent> ();
-		Assert.Equal (points, Route (agent, () => runner.index == 3));
+		Assert.Equal (points, Route (agent, () => Vector3.Distance (points[2], runner.transform.position) <= 2));
 		Assert.Equal (6, agent.speed);
+		Host.Run (1);
+		Assert.Equal ((2, 0), (runner.index, Printed ("Exception")));
 	}
 
 	[Fact]
 	public void J24_CarSteersTurnsItsWheelsDrivesAndFacesTheNextWaypoint () {
 		Scenes.Place ("P1", 0, 20);
 		Scenes.Place ("P2", 20, 20);
+		Scenes.Place ("P3", 20, 0);
 		var car = Scenes.Place ("Car").AddComponent<carcontrol> ();
 		car.rb = car.gameObject.AddComponent<Rigidbody> ();
 		var wheels = new[] { "FR", "FL", "RR", "RL" }.Select (n => Scenes.Place (n).AddComponent<WheelCollider> ()).ToArray ();
@@ -49,6 +52,9 @@ public class ScriptTests : GameTest {
 		car.transform.position = new Vector3 (0, 0, 19);
 		Host.Frame ();
 		Assert.Equal (Quaternion.LookRotation (new Vector3 (20, 0, 1)), car.transform.rotation);
+		car.transform.position = new Vector3 (19, 0, 20);
+		Host.Frame ();
+		Assert.Equal (Quaternion.LookRotation (new Vector3 (1, 0, -20)), car.transform.rotation);
 	}
 
 	[Fact]
